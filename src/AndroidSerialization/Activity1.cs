@@ -26,8 +26,7 @@ namespace AndroidSerialization
 			};
 
             // Runs synchronously on the UI thread during creation.
-            var ts = new TestSerialization();
-            ts.Execute ();
+            new TestSerialization ().Execute ();
 		}
 	}
 }
